@@ -136,7 +136,7 @@ public class BeamTool : MonoBehaviour {
 			}
 			
 			
-			for(int i = General.records.Count - 1; i>0; i--)
+			for(int i = General.records.Count - 1; i>=0; i--)
 			{
 				if(General.records[i].method == 0)
 				{

@@ -1298,7 +1298,7 @@ public class General : MonoBehaviour {
             }
             Beam the_beam = garbage.GetComponent<Beam>();
             float hangLength = (the_beam.start.transform.position - the_beam.end.transform.position).magnitude;
-            if (hangLength <= BeamTool.maxScale[the_beam.material] / 2)
+            if (hangLength <= BeamTool.maxScale[the_beam.material] / 2f)
             {
                 Manager.money += BeamTool.matCost[the_beam.material] / 2;
             }

@@ -1,0 +1,42 @@
+using System;
+using System.Globalization;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The stand-in is one static world: no two tests run at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts from a fresh prefs file and the game's state as a new start leaves it, then drives the example host.
+public abstract class HostTest : IDisposable
+{
+    readonly TextWriter console = Console.Out;
+    readonly StringWriter output = new StringWriter();
+    protected readonly Host host = new Host();
+
+    protected HostTest()
+    {
+        PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+        CultureInfo.CurrentUICulture = new CultureInfo("en-US");
+        Manager.Reset();
+        Manager.gameType = 0;
+        Time.timeScale = 1;
+        Input.SetMouseButton(false);
+        Application.internetReachability = NetworkReachability.NotReachable;
+        Console.SetOut(output);
+    }
+
+    /// <summary>Runs host commands and returns what they printed.</summary>
+    protected string Run(params string[] commands)
+    {
+        int start = output.GetStringBuilder().Length;
+        foreach (string command in commands) host.Run(command);
+        return output.ToString().Substring(start);
+    }
+
+    public void Dispose()
+    {
+        Console.SetOut(console);
+        File.Delete(PlayerPrefs.path);
+    }
+}

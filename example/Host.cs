@@ -42,6 +42,13 @@ public class Host
         return true;
     }
 
+    // As Unity, an exception in a listener is printed and the game goes on.
+    static void Listeners(Button button)
+    {
+        try { button.onClick.Invoke(); }
+        catch (Exception e) { Debug.LogException(e); }
+    }
+
     /// <summary>Runs one command; each runs at least one frame.</summary>
     public void Run(string line)
     {
@@ -56,7 +63,7 @@ public class Host
                     break;
                 case "click":
                     Button button = Path(a[1])?.GetComponent<Button>();
-                    if (Clickable(button)) button.onClick.Invoke();
+                    if (Clickable(button)) Listeners(button);
                     else Console.WriteLine("cannot click " + a[1]);
                     break;
                 case "set":
@@ -140,8 +147,8 @@ public class Host
             Console.WriteLine($"snap {g.name} {g.transform.position}");
         foreach (GameObject g in GameObject.FindGameObjectsWithTag("Car"))
             Console.WriteLine($"car {g.name} {g.transform.position} engine {(g.GetComponent<Car>().engine.isPlaying ? "on" : "off")}");
-        if (GameObject.Find("Key") is GameObject key && key.GetComponent<SpriteRenderer>().enabled)
-            Console.WriteLine($"key {key.transform.position}");
+        foreach (KeyGather key in UnityEngine.Object.FindObjectsOfType<KeyGather>())
+            if (key.GetComponent<SpriteRenderer>().enabled) Console.WriteLine($"key {key.transform.position}");
     }
 
     static void Describe(Transform t, List<string> items)

@@ -20,11 +20,25 @@ public abstract class HostTest : IDisposable
         CultureInfo.CurrentUICulture = new CultureInfo("en-US");
         Manager.Reset();
         Manager.gameType = 0;
+        BeamTool.snapCounter = BeamTool.beamCounter = 0;
+        General.isSolid = true;
         Time.timeScale = 1;
         Input.SetMouseButton(false);
         Application.internetReachability = NetworkReachability.NotReachable;
         Console.SetOut(output);
     }
+
+    /// <summary>Starts a level scene and closes its tutorial or unlock popup, as a player would.</summary>
+    protected void StartLevel(int level)
+    {
+        host.Start(level);
+        Run("click TutorialCanvas/Cross", "click UnlockedCanvas/Cross");
+    }
+
+    /// <summary>Presses at the first point and lets go at the second.</summary>
+    protected string Draw(string from, string to) => Run("down " + from, "up " + to);
+
+    protected static int Count(string shown, string what) => shown.Split("\n" + what).Length - 1;
 
     /// <summary>Runs host commands and returns what they printed.</summary>
     protected string Run(params string[] commands)

@@ -54,6 +54,7 @@ public class Host
     {
         string[] a = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (a.Length == 0) return;
+        Action inFrame = null;
         try
         {
             switch (a[0])
@@ -63,7 +64,7 @@ public class Host
                     break;
                 case "click":
                     Button button = Path(a[1])?.GetComponent<Button>();
-                    if (Clickable(button)) Listeners(button);
+                    if (Clickable(button)) inFrame = () => Listeners(button);
                     else Console.WriteLine("cannot click " + a[1]);
                     break;
                 case "set":
@@ -115,7 +116,7 @@ public class Host
             Console.WriteLine("cannot run: " + line);
             return;
         }
-        Engine.Frame();
+        Engine.Frame(inFrame);
         if (a[0] == "show") Show();
         if (a[0] == "prefs") foreach (string pref in PlayerPrefs.Lines()) Console.WriteLine(pref);
     }

@@ -50,6 +50,7 @@ public class Car: IResetable {
             engine.Stop();
             motorFront.motorSpeed = 0;
             motorBack.motorSpeed = 0;
+            Camera.main.GetComponent<General>().Loser();
         }
     }
 

@@ -82,15 +82,12 @@ public class Host
                     Mouse(a[1], a[2]);
                     Input.SetMouseButton(true);
                     break;
+                case "tap":
+                    Input.SetMouseButton(true);
+                    goto case "up";
                 case "up":
                     // The pointer comes to the point with the button held, then lets go.
                     Mouse(a[1], a[2]);
-                    Engine.Frame();
-                    Input.SetMouseButton(false);
-                    break;
-                case "tap":
-                    Mouse(a[1], a[2]);
-                    Input.SetMouseButton(true);
                     Engine.Frame();
                     Input.SetMouseButton(false);
                     break;

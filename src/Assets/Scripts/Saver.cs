@@ -21,9 +21,15 @@ public class Saver
         return kind + level + ((Manager.gameType == 1) ? "sandbox" : string.Empty);
     }
 
-    private static string Number(float f)
+    //A point as "x,y", and back
+    private static string Place(Vector3 point)
     {
-        return f.ToString(CultureInfo.InvariantCulture);
+        return point.x.ToString(CultureInfo.InvariantCulture) + "," + point.y.ToString(CultureInfo.InvariantCulture);
+    }
+
+    private static Vector3 Point(string[] fields, int at)
+    {
+        return new Vector3(float.Parse(fields[at], CultureInfo.InvariantCulture), float.Parse(fields[at + 1], CultureInfo.InvariantCulture), 0);
     }
 
     public void SaveGame()
@@ -34,20 +40,20 @@ public class Saver
         {
             if (sn.name != "Anchor")
             {
-                snaps += sn.name + "," + Number(sn.transform.position.x) + "," + Number(sn.transform.position.y) + ":";
+                snaps += sn.name + "," + Place(sn.transform.position) + ":";
             }
         }
         foreach (GameObject bm in GameObject.FindGameObjectsWithTag("Beam"))
         {
             Beam beam = bm.GetComponent<Beam>();
-            string head = "," + bm.name + "," + Number(bm.transform.position.x) + "," + Number(bm.transform.position.y) + "," + beam.material + ",";
+            string head = "," + bm.name + "," + Place(bm.transform.position) + "," + beam.material + ",";
             if (beam.start.name == "Anchor")
             {
-                beams += "1" + head + beam.end.name + "," + Number(beam.start.transform.position.x) + "," + Number(beam.start.transform.position.y);
+                beams += "1" + head + beam.end.name + "," + Place(beam.start.transform.position);
             }
             else if (beam.end.name == "Anchor")
             {
-                beams += "2" + head + beam.start.name + "," + Number(beam.end.transform.position.x) + "," + Number(beam.end.transform.position.y);
+                beams += "2" + head + beam.start.name + "," + Place(beam.end.transform.position);
             }
             else
             {
@@ -65,35 +71,29 @@ public class Saver
     {
         //Read all of it first: a corrupt save leaves the bridge as it is
         Dictionary<string, Vector3> snaps = new Dictionary<string, Vector3>();
-        List<Vector3[]> ends = new List<Vector3[]>();
-        List<int> materials = new List<int>();
-        List<bool> solids = new List<bool>();
+        List<General.Record> saved = new List<General.Record>();
         try
         {
             foreach (string sn in PlayerPrefs.GetString(Key("snap")).Split(':'))
             {
                 if (sn == string.Empty) continue;
                 string[] f = sn.Split(',');
-                snaps.Add(f[0], new Vector3(float.Parse(f[1], CultureInfo.InvariantCulture), float.Parse(f[2], CultureInfo.InvariantCulture), 0));
+                snaps.Add(f[0], Point(f, 1));
             }
             foreach (string bm in PlayerPrefs.GetString(Key("beam")).Split(':'))
             {
                 if (bm == string.Empty) continue;
                 string[] f = bm.Split(',');
-                Vector3 anchor = Vector3.zero;
-                if (f[0] != "0")
-                {
-                    anchor = new Vector3(float.Parse(f[6], CultureInfo.InvariantCulture), float.Parse(f[7], CultureInfo.InvariantCulture), 0);
-                }
+                Vector3 begin, end;
                 switch (f[0])
                 {
-                    case "0": ends.Add(new Vector3[] { snaps[f[5]], snaps[f[6]] }); break;
-                    case "1": ends.Add(new Vector3[] { anchor, snaps[f[5]] }); break;
-                    case "2": ends.Add(new Vector3[] { snaps[f[5]], anchor }); break;
+                    case "0": begin = snaps[f[5]]; end = snaps[f[6]]; break;
+                    case "1": begin = Point(f, 6); end = snaps[f[5]]; break;
+                    case "2": begin = snaps[f[5]]; end = Point(f, 6); break;
                     default: throw new System.FormatException(bm);
                 }
-                materials.Add(int.Parse(f[4]));
-                solids.Add(bool.Parse(f[f.Length - 1]));
+                //Kept as the undo keeps a removed beam
+                saved.Add(new General.Record(1, null, null, begin, end, int.Parse(f[4]), bool.Parse(f[f.Length - 1])));
             }
         }
         catch (System.Exception)
@@ -119,9 +119,9 @@ public class Saver
         {
             general.ResetMoney();
         }
-        for (int i = 0; i < ends.Count; i++)
+        foreach (General.Record r in saved)
         {
-            BeamTool.BeamCreator(ends[i][0], ends[i][1], materials[i], solids[i]);
+            BeamTool.BeamCreator(r.begin, r.end, r.material, r.isSolid);
         }
         General.WarningSet(2);
     }

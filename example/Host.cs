@@ -100,6 +100,10 @@ public class Host
                 case "move":
                     Named(a[1]).transform.position = new Vector3(Number(a[2]), Number(a[3]), 0);
                     break;
+                case "break":
+                    // As physics breaks a joint that passes its breakForce: the beam's first joint.
+                    Physics2D.Break(GameObject.FindGameObjectsWithTag("Beam").FirstOrDefault(g => g.name == a[1]).GetComponent<Joint2D>());
+                    break;
                 case "show":
                 case "prefs":
                     break;
@@ -121,7 +125,7 @@ public class Host
     static string Tint(Color c) => c.r == 1 && c.g == 1 && c.b == 1 && c.a == 1 ? "" : " " + c;
 
     // What the screen would show: each active, enabled and visible canvas with its buttons, images and texts,
-    // then the level's beams, snaps, car and key.
+    // then the level's beams, snaps, car, key and explosions.
     static void Show()
     {
         Camera cam = Camera.main;
@@ -147,6 +151,8 @@ public class Host
             Console.WriteLine($"car {g.name} {g.transform.position} engine {(g.GetComponent<Car>().engine.isPlaying ? "on" : "off")}");
         foreach (KeyGather key in UnityEngine.Object.FindObjectsOfType<KeyGather>())
             if (key.GetComponent<SpriteRenderer>().enabled) Console.WriteLine($"key {key.transform.position}");
+        foreach (ParticleSystem burst in UnityEngine.Object.FindObjectsOfType<ParticleSystem>())
+            if (burst.name == "Burst") Console.WriteLine($"explosion {burst.transform.parent.position}");
     }
 
     static void Describe(Transform t, List<string> items)

@@ -28,9 +28,9 @@ public class BuildingTests : HostTest
         shown = Run("click ResourcesCanvas/m3", "show");
         Assert.Contains("[m3a]", shown);
         Assert.DoesNotContain("Solid", shown);
-        shown = Run("click ResourcesCanvas/m2", "click Buttons/NonSolid", "down -12.5 5", "up -8.5 5", "show");
+        shown = Run("click ResourcesCanvas/m2", "click Buttons/NonSolid", "down -7.5 5", "up -3.5 5", "show");
         Assert.Contains("[Solid] [NonSolidActive]", shown);
-        Assert.Contains("beam 0: material 2 (-12.5, 5)-(-8.5, 5) rgba(1, 1, 1, 0.5)", shown);
+        Assert.Contains("beam 0: material 2 (-7.5, 5)-(-3.5, 5) rgba(1, 1, 1, 0.5)", shown);
     }
 
     [Fact]

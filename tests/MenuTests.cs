@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -141,6 +142,8 @@ public class MenuTests : HostTest
         Assert.Contains("\"Game loaded successfully.\"", loaded);
         Assert.Equal(17, loaded.Split("\nbeam ").Length - 1);
         Assert.Contains("\"275/1100\"", loaded);
+        var ends = GameObject.FindGameObjectsWithTag("Beam").Select(g => g.GetComponent<Beam>()).SelectMany(b => new[] { b.start, b.end });
+        Assert.Equal(4, ends.Where(s => s.name == "Anchor").Distinct().Count());
 
         host.Start(0);
         Run("activate BackgroundCanvas/AdminButton", "click BackgroundCanvas/AdminButton", "frames 10", "click AdminCanvas/rightMost", "click AdminCanvas/DeleteSave");

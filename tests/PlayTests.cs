@@ -52,7 +52,7 @@ public class PlayTests : HostTest
         Assert.Contains("[LevelBox4] Star:star3", Run("click WinCanvas/LevelsButton", "frames 2", "show"));
 
         host.Start(25);
-        Assert.Contains("[NextButton off rgba(1, 1, 1, 0.5)]", Run("click Buttons/CarButton", "move Car25 25 7", "frames 2", "show"));
+        Assert.Contains("[NextButton off rgba(1, 1, 1, 0.5)]", Run("click Buttons/CarButton", "move Car25 25 3.5", "frames 2", "show"));
     }
 
     [Fact]
@@ -64,6 +64,22 @@ public class PlayTests : HostTest
         Assert.Contains("\"Level successful.\"", shown);
         Assert.DoesNotContain("WinCanvas", shown);
         Assert.False(PlayerPrefs.HasKey("3star"));
+    }
+
+    [Fact]
+    public void L7_ABrokenJointExplodesAtItsBodyAndThePenPutsTheBeamBack()
+    {
+        StartLevel(3);
+        Draw("-7 -0.5", "-4.5 -0.5");
+        string broken = Run("click Buttons/CarButton", "break 0", "show");
+        Assert.Contains("explosion (-7, -0.5)", broken);
+        GameObject beam = GameObject.FindGameObjectsWithTag("Beam")[0];
+        Assert.True(beam.GetComponent<AudioSource>().isPlaying);
+        beam.transform.position = new Vector3(-5, -3, 0);
+        Assert.DoesNotContain("explosion", Run("frames 60", "show"));
+        Run("click Buttons/PenButton");
+        Assert.Equal(new Vector3(-5.75f, -0.5f, 0), beam.transform.position);
+        Assert.Empty(beam.GetComponents<Joint2D>());
     }
 
     [Fact]
@@ -178,7 +194,7 @@ public class PlayTests : HostTest
         Assert.True(Math.Abs(shownAt - Tool.calculateSeconds()) < 5);
 
         Advertisement.MakeReady(ShowResult.Finished);
-        Run("click UnlockedCanvas/Cross", "click Buttons/CarButton", "move Car5 11.5 3", "click WinCanvas/NextButton", "frames 2");
+        Run("click UnlockedCanvas/Cross", "click Buttons/CarButton", "move Car5 11.5 0.5", "click WinCanvas/NextButton", "frames 2");
         Assert.True(Advertisement.IsReady());
         Assert.Equal(shownAt, PlayerPrefs.GetInt("ads_time"));
     }
@@ -242,9 +258,9 @@ public class PlayTests : HostTest
     {
         for (int level = 1; level <= 4; level++) PlayerPrefs.SetInt(level + "star", 1);
         StartLevel(5);
-        Assert.Contains("AchievementCanvas: Image:achievement0 \"Rookie\"", Run("click Buttons/CarButton", "move Car5 11.5 3", "frames 30", "show"));
+        Assert.Contains("AchievementCanvas: Image:achievement0 \"Rookie\"", Run("click Buttons/CarButton", "move Car5 11.5 0.5", "frames 30", "show"));
         Assert.Equal(1, PlayerPrefs.GetInt("achievement0"));
         StartLevel(5);
-        Assert.DoesNotContain("AchievementCanvas", Run("click Buttons/CarButton", "move Car5 11.5 3", "frames 30", "show"));
+        Assert.DoesNotContain("AchievementCanvas", Run("click Buttons/CarButton", "move Car5 11.5 0.5", "frames 30", "show"));
     }
 }

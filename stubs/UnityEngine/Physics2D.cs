@@ -1,5 +1,5 @@
 // A plain stand-in for the Unity engine (not Unity's code): 2D colliders, raycasts and triggers.
-// No dynamics: bodies and joints only hold their state, and the host moves bodies as physics would.
+// No dynamics: bodies and joints only hold their state, and the host moves bodies and breaks joints as physics would.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -55,6 +55,13 @@ namespace UnityEngine
                     Engine.SendToObject(other.gameObject, "OnTriggerEnter2D", trigger);
                 }
             contacts = now;
+        }
+
+        /// <summary>What physics does when a joint passes its breakForce: its object gets OnJointBreak2D, then the joint goes.</summary>
+        public static void Break(Joint2D joint)
+        {
+            Engine.SendToObject(joint.gameObject, "OnJointBreak2D", joint);
+            Object.DestroyImmediate(joint);
         }
 
         internal static void Box(Collider2D c, out Vector2 center, out Vector2[] axes, out Vector2 half)

@@ -721,10 +721,10 @@ public class Language
          {"warning1" ,new Content("O progresso é salvo.")},
          {"warning2" ,new Content("Jogo carregado com sucesso.")},
          {"warning3" ,new Content("Nível bem sucedido.")},
-         {"warning4" ,new Content("Cette zone n'est pas autorisée.")},
-         {"warning5" ,new Content("Il ne reste plus d'argent.")},
-         {"warning6" ,new Content("Tous les articles enlevés.")},
-         {"warning7" ,new Content("Aucune partie sauvegardée.")},
+         {"warning4" ,new Content("Essa área não é permitida.")},
+         {"warning5" ,new Content("Não sobrou dinheiro.")},
+         {"warning6" ,new Content("Todos os itens removidos.")},
+         {"warning7" ,new Content("Nenhum jogo salvo.")},
          {"warning8" ,new Content("Jogo salvo corrompido.")},
          {"quittomain",         new Content("Você quer fechar o jogo?")}
     };

@@ -65,6 +65,18 @@ public class BuildingTests : HostTest
         string shown = Run("click Buttons/ReverseButton", "show");
         Assert.Equal(0, Count(shown, "beam "));
         Assert.Contains("\"200/200\"", shown);
+
+        // An erased beam whose add record is left behind (its erase could not be undone, the place being taken) does not stop undo
+        Draw("4 -0.5", "2 -0.5");
+        Draw("4 -0.5", "3.5 0.5");
+        Draw("-4 -0.5", "-1 -0.5");
+        Run("click Buttons/EraserButton", "tap -2.5 -0.5", "frames 2", "click ResourcesCanvas/m0");
+        Draw("-4 -0.5", "-1 -0.5");
+        Run("click Buttons/EraserButton", "tap -2.5 -0.5", "frames 2", "tap 3.75 0", "frames 2");
+        for (int i = 0; i < 7; i++) Run("click Buttons/ReverseButton");
+        shown = Run("show");
+        Assert.Equal(0, Count(shown, "beam "));
+        Assert.Contains("\"200/200\"", shown);
     }
 
     [Fact]

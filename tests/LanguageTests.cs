@@ -9,6 +9,8 @@ public class LanguageTests : HostTest
     {
         PlayerPrefs.SetInt("lang", (int)Lang.GERMAN);
         Assert.Equal("Ja", Language.t("yes"));
+        PlayerPrefs.SetInt("lang", (int)Lang.PORTUGUESE);
+        Assert.Equal("Essa área não é permitida.", Language.t("warning4"));
 
         PlayerPrefs.DeleteKey("lang");
         CultureInfo.CurrentUICulture = new CultureInfo("tr-TR");

@@ -755,6 +755,10 @@ public class General : MonoBehaviour {
                         records[aQ].beam.name = "Removed";
                         Remover(records[aQ].beam, 1);
                     }
+                    else
+                    {
+                        records.RemoveAt(aQ);
+                    }
                 }
                 else
                 {

@@ -26,23 +26,23 @@ public class BeamTool : MonoBehaviour {
     }
     
     public static void BeamCreator(Vector3 start, Vector3 end, int material_, bool solidness){
-		bool creation = false;
+		bool refused = false;
 		float length = (start - end).magnitude;
 		if(length <= maxScale[material_]/2f)
 		{
-			if(!creation && Manager.money < (BeamTool.matCost[material_]/2))
+			if(!refused && Manager.money < (BeamTool.matCost[material_]/2))
 			{
-				creation = true;
+				refused = true;
 			}
 		}
 		else
 		{
-			if(!creation && Manager.money < (BeamTool.matCost[material_]))
+			if(!refused && Manager.money < (BeamTool.matCost[material_]))
 			{
-				creation = true;
+				refused = true;
 			}
 		}
-		if(!creation)
+		if(!refused)
 		{
 			RaycastHit2D[] hits;
 			LayerMask layerMask = -1;
@@ -59,7 +59,7 @@ public class BeamTool : MonoBehaviour {
 				{
 					if(hit.transform.tag == "Default" || hit.transform.tag == "Beam")
 					{
-						creation = true;
+						refused = true;
 					}
 				}
 
@@ -70,13 +70,13 @@ public class BeamTool : MonoBehaviour {
 			}
 		}
 		
-		if(!creation)
+		if(!refused)
 		{
 			GameObject theTrueBeam = (GameObject) Instantiate(GetBeam(material_), (start + end)/2, new Quaternion());
 			LineRenderer Rope = theTrueBeam.GetComponent<LineRenderer>();
 			theTrueBeam.transform.localScale = new Vector3( ((start - end).magnitude)*0.8f ,0.4f,1);
 			theTrueBeam.transform.eulerAngles = new Vector3(0,0,Tool.AngleFinder(start, end));
-			Beam someses = theTrueBeam.GetComponent<Beam>();
+			Beam beam = theTrueBeam.GetComponent<Beam>();
 			if(theTrueBeam.GetComponent<Beam>().isRope && Rope != null)
 			{
 				Rope.SetPosition(0, start);
@@ -102,28 +102,28 @@ public class BeamTool : MonoBehaviour {
 			{
 				if(s.transform.position == start)
 				{
-					someses.start = s;
+					beam.start = s;
 					SnapStart = true;
 				}
 				if(s.transform.position == end)
 				{
-					someses.end = s;
+					beam.end = s;
 					SnapEnd = true;
 				}
 			}
 			if(!SnapStart)
-				someses.start = (GameObject) Instantiate(GetSnap(), start, new Quaternion());
+				beam.start = (GameObject) Instantiate(GetSnap(), start, new Quaternion());
 			if(!SnapEnd)
-				someses.end = (GameObject) Instantiate(GetSnap(), end, new Quaternion());
-			someses.start.GetComponent<SnapPoint>().isBase = true;
-			someses.end.GetComponent<SnapPoint>().isBase = true;
+				beam.end = (GameObject) Instantiate(GetSnap(), end, new Quaternion());
+			beam.start.GetComponent<SnapPoint>().isBase = true;
+			beam.end.GetComponent<SnapPoint>().isBase = true;
             
-			if(!someses.isRope)
+			if(!beam.isRope)
 			{
 				if(solidness)
 				{
 					theTrueBeam.layer = LayerMask.NameToLayer("Beam_base");
-					someses.isBase = true;
+					beam.isBase = true;
 				}
 				else
 				{
@@ -142,7 +142,7 @@ public class BeamTool : MonoBehaviour {
 				{
 					if(General.records[i].beam == null)
 					{
-						General.records[i] = new General.Record(0, someses.end, theTrueBeam, Vector3.zero, Vector3.zero, material_, someses.isBase);
+						General.records[i] = new General.Record(0, beam.end, theTrueBeam, Vector3.zero, Vector3.zero, material_, beam.isBase);
 						break;
 					}
 				}
@@ -196,36 +196,36 @@ public class BeamTool : MonoBehaviour {
 			if(Manager.busy && Input.GetMouseButton(0)  && !Manager.eraser && !Manager.isDoubleClick && Manager.available)
             {
                 Vector3 myPos = new Vector3();
-				Vector3 circumscribingRect = Vector3.zero;
-				Vector3 circumscribingRect2 = Vector3.zero;
+				Vector3 reach = Vector3.zero;
+				Vector3 reachOnGrid = Vector3.zero;
 				myPos = Camera.main.ScreenToWorldPoint( new Vector3( Input.mousePosition.x, Input.mousePosition.y, Camera.main.nearClipPlane ) );
 				
 				myPos.z = 0;
 				Vector3 middleStep = new Vector3(myPos.x, myPos.y, 0);
 				
-				Vector3 cool = middleStep;
-				cool *= 2;
-				cool = new Vector3(Mathf.Round(cool.x), Mathf.Round(cool.y), 0);
-				cool /= 2;
+				Vector3 onGrid = middleStep;
+				onGrid *= 2;
+				onGrid = new Vector3(Mathf.Round(onGrid.x), Mathf.Round(onGrid.y), 0);
+				onGrid /= 2;
 				
 				if(General.isSetOffset)
 				{
-					cool = cool + VectorOffset;
+					onGrid = onGrid + VectorOffset;
 				}
 				
 				
-				if((startSnap.transform.position - cool).magnitude <= maxScale[Manager.material])
+				if((startSnap.transform.position - onGrid).magnitude <= maxScale[Manager.material])
 				{
-					endSnap.transform.position = new Vector3(cool.x, cool.y, 0);
+					endSnap.transform.position = new Vector3(onGrid.x, onGrid.y, 0);
 				}
 				else
 				{
-					circumscribingRect = ((middleStep - startSnap.transform.position).normalized)*maxScale[Manager.material];
-					circumscribingRect2 = circumscribingRect;
-					circumscribingRect2 *= 2;
-					circumscribingRect2 = new Vector3(Mathf.Round(circumscribingRect2.x), Mathf.Round(circumscribingRect2.y), 0);
-					circumscribingRect2 /= 2;
-					endSnap.transform.position =startSnap.transform.position +  new Vector3(circumscribingRect2.x, circumscribingRect2.y, 0);
+					reach = ((middleStep - startSnap.transform.position).normalized)*maxScale[Manager.material];
+					reachOnGrid = reach;
+					reachOnGrid *= 2;
+					reachOnGrid = new Vector3(Mathf.Round(reachOnGrid.x), Mathf.Round(reachOnGrid.y), 0);
+					reachOnGrid /= 2;
+					endSnap.transform.position =startSnap.transform.position +  new Vector3(reachOnGrid.x, reachOnGrid.y, 0);
 				}
 				
 				if(theBeam.GetComponent<Beam>().isRope)
@@ -264,15 +264,15 @@ public class BeamTool : MonoBehaviour {
 						}
 					}
 					
-					bool OnBorderarea = false;
-					foreach(LimitedArea lea in Manager.t.limArea[Manager.level])
+					bool inArea = false;
+					foreach(LimitedArea lea in Manager.instance.limArea[Manager.level])
 					{
 						if(LimitedArea.Contain(endSnap.transform.position, lea))
 						{
-							OnBorderarea = true;
+							inArea = true;
 						}
 					}
-					if(!OnBorderarea)
+					if(!inArea)
 					{
 						canDraw = false;
 					}
@@ -298,28 +298,28 @@ public class BeamTool : MonoBehaviour {
 							}
 					}
 					
-					Color aa = Color.white;
+					Color color = Color.white;
 					
 					if(canDraw)
 					{
-						aa = Color.green;
+						color = Color.green;
 					}
 					else
 					{
-						aa = Color.red;
+						color = Color.red;
 					}
 
 					if(!theBeam.GetComponent<Beam>().isRope)
 					{
 						if(!General.isSolid)
 						{
-							aa.a = 0.6f;
+							color.a = 0.6f;
 						}
-						theBeamSprite.color = aa;
+						theBeamSprite.color = color;
 					}
 					else
 					{
-						theBeamRenderer.material.color = aa;
+						theBeamRenderer.material.color = color;
 					}
 					
 					lastSnapPos = endSnap.transform.position;
@@ -341,44 +341,44 @@ public class BeamTool : MonoBehaviour {
 		if(Manager.draw && Manager.busy && Input.GetMouseButtonUp(0) && !Manager.isDoubleClick && Manager.available)
         {
 		
-			bool conditions = false;
+			bool refused = false;
 			if((startSnap.transform.position - endSnap.transform.position).magnitude <= 0.4f)
 			{
-				conditions = true;
+				refused = true;
 			}
 			float length = (startSnap.transform.position - endSnap.transform.position).magnitude;
 			if(length <= maxScale[Manager.material]/2f)
 			{
-				if(!conditions && Manager.money < (BeamTool.matCost[Manager.material]/2))
+				if(!refused && Manager.money < (BeamTool.matCost[Manager.material]/2))
 				{
-					conditions = true;
+					refused = true;
 					General.WarningSet(5);
 				}
 			}
 			else
 			{
-				if(!conditions && Manager.money < (BeamTool.matCost[Manager.material]))
+				if(!refused && Manager.money < (BeamTool.matCost[Manager.material]))
 				{
-					conditions = true;
+					refused = true;
 					General.WarningSet(5);
 				}
 			}
 			
-			bool OnBorderarea2 = false;
-			foreach(LimitedArea lea in Manager.t.limArea[Manager.level])
+			bool inArea = false;
+			foreach(LimitedArea lea in Manager.instance.limArea[Manager.level])
 			{
 				if(LimitedArea.Contain(endSnap.transform.position, lea))
 				{
-					OnBorderarea2 = true;
+					inArea = true;
 				}
 			}
-			if(!OnBorderarea2)
+			if(!inArea)
 			{
 				General.WarningSet(4);
-				conditions = true;
+				refused = true;
 			}
 			
-			if(!conditions)
+			if(!refused)
 			{
 				RaycastHit2D[] hits;
 				LayerMask layerMask = -1;
@@ -391,7 +391,7 @@ public class BeamTool : MonoBehaviour {
 						{
 							if(hit.collider.gameObject != theBeam)
 							{	
-								conditions = true;
+								refused = true;
 							}
 						}
 					}
@@ -400,7 +400,7 @@ public class BeamTool : MonoBehaviour {
 			
 
 			
-			if(conditions)
+			if(refused)
 			{
 				DestroyImmediate(theBeam.gameObject);
 				DestroyImmediate(endSnap.gameObject);

@@ -43,16 +43,16 @@ public class Controller : MonoBehaviour {
     {
          Rect rect_header = Tool.Rects(0, 20, Screen.width, 130);//Detect the header menu
 
-        //Detect the bar at the left corner
-        Rect recta = Tool.ReverseYrect(0, 150, 500, 130);
-        Rect rectb = Tool.ReverseXYrect(0, 150, 350, 130);
+        //Detect the bars at the left and right corners
+        Rect rect_left = Tool.ReverseYrect(0, 150, 500, 130);
+        Rect rect_right = Tool.ReverseXYrect(0, 150, 350, 130);
         // Detect these menus from input
-         bool rectin = !rect_header.Contains(new Vector2(Input.mousePosition.x,Screen.height-Input.mousePosition.y));
+         bool outOfHeader = !rect_header.Contains(new Vector2(Input.mousePosition.x,Screen.height-Input.mousePosition.y));
 
-        bool rectin2 = !recta.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
-        bool rectin3 = !rectb.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
+        bool outOfLeft = !rect_left.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
+        bool outOfRight = !rect_right.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
 
-        if (Manager.eraser && Input.GetMouseButtonDown(0) && Input.touchCount < 2 && Manager.available && rectin &&rectin2 && rectin3 ) {
+        if (Manager.eraser && Input.GetMouseButtonDown(0) && Input.touchCount < 2 && Manager.available && outOfHeader &&outOfLeft && outOfRight ) {
                 gen.Deleter();
             }
 
@@ -62,7 +62,7 @@ public class Controller : MonoBehaviour {
           
             if (Manager.setDoubleClick && Manager.available && Manager.draw && !Manager.eraser && Input.GetMouseButtonDown(0) && Input.touchCount < 2 && !Manager.busy ) {
                 
-                if (Time.time - lastClickTime < catchTime && rectin && rectin2 && rectin3 ) {
+                if (Time.time - lastClickTime < catchTime && outOfHeader && outOfLeft && outOfRight ) {
                     //delete all beam size
                     GameObject[] objs_beam = GameObject.FindGameObjectsWithTag("Beam");
                     foreach (GameObject g in objs_beam)

@@ -372,11 +372,11 @@ public class General : MonoBehaviour {
         materialLock = new Image[6];
         for (int r = 0; r < 6; r++)
         {
-            int solidNum = r;
+            int materialNum = r;
             materialButton[r] = ChildFind<Button>(ResourcesCanvas, "m" + r);
             materialButtonActive[r] = ChildFind<Button>(ResourcesCanvas, "m" + r + "a");
             materialLock[r] = ChildFind<Image>(ResourcesCanvas, "padLock" + r);
-            materialButton[solidNum].onClick.AddListener(() => clickMaterial(solidNum));
+            materialButton[materialNum].onClick.AddListener(() => clickMaterial(materialNum));
         }
         materialButton[0].gameObject.SetActive(false);
         materialButton[1].gameObject.SetActive(true);
@@ -420,7 +420,7 @@ public class General : MonoBehaviour {
         {
             if (Advertisement.IsReady())
             {
-                var options = new ShowOptions { resultCallback = HandleAdResult2 };
+                var options = new ShowOptions { resultCallback = HandleHintResult };
                 Advertisement.Show("rewardedVideo", options);
             }
         }
@@ -468,7 +468,7 @@ public class General : MonoBehaviour {
                 break;
         }
     }
-    private void HandleAdResult2(ShowResult result)
+    private void HandleHintResult(ShowResult result)
     {
         switch (result)
         {
@@ -542,8 +542,8 @@ public class General : MonoBehaviour {
     public void RestartLevel()
     {
         clickClose();
-        GameObject[] beams = GameObject.FindGameObjectsWithTag("Snap");
-        foreach (GameObject sn in beams)
+        GameObject[] snaps = GameObject.FindGameObjectsWithTag("Snap");
+        foreach (GameObject sn in snaps)
         {
             if (sn.name != "Anchor")
             {
@@ -563,10 +563,10 @@ public class General : MonoBehaviour {
         }
         if (bms.Length > 0) { bombCopy.GetComponent<AudioSource>().Play(); }
 
-        GameObject[] bsls = GameObject.FindGameObjectsWithTag("Baloon");
-        foreach (GameObject bsl in bsls)
+        GameObject[] baloons = GameObject.FindGameObjectsWithTag("Baloon");
+        foreach (GameObject baloon in baloons)
         {
-            bsl.GetComponent<Baloon>().Reset();
+            baloon.GetComponent<Baloon>().Reset();
         }
         GameObject[] cars = GameObject.FindGameObjectsWithTag("Car");
         foreach (GameObject car in cars)
@@ -745,26 +745,26 @@ public class General : MonoBehaviour {
     {
         if (Manager.available && Manager.draw)
         {
-            int aQ = records.Count-1;
-            if (aQ >= 0)
+            int last = records.Count-1;
+            if (last >= 0)
             {
-                if (records[aQ].method == 0)
+                if (records[last].method == 0)
                 {
-                    if (records[aQ].beam != null)
+                    if (records[last].beam != null)
                     {
-                        records[aQ].beam.name = "Removed";
-                        Remover(records[aQ].beam, 1);
+                        records[last].beam.name = "Removed";
+                        Remover(records[last].beam, 1);
                     }
                     else
                     {
-                        records.RemoveAt(aQ);
+                        records.RemoveAt(last);
                     }
                 }
                 else
                 {
-                    BeamTool.BeamCreator(records[aQ].begin, records[aQ].end, records[aQ].material, records[aQ].isSolid);
-                    float hangLength = (records[aQ].begin - records[aQ].end).magnitude;
-                    records.RemoveAt(aQ);
+                    BeamTool.BeamCreator(records[last].begin, records[last].end, records[last].material, records[last].isSolid);
+                    float hangLength = (records[last].begin - records[last].end).magnitude;
+                    records.RemoveAt(last);
                     if (Manager.eraser)
                     {
                         GameObject[] beams = GameObject.FindGameObjectsWithTag("Beam");
@@ -1266,7 +1266,7 @@ public class General : MonoBehaviour {
         {
             Destroy(car);
         }
-        Manager.t.SetInfo();
+        Manager.instance.SetInfo();
         Instantiate(levelCar);
         GameObject[] stals = GameObject.FindGameObjectsWithTag("stal");
         foreach (GameObject st in stals)
@@ -1322,16 +1322,16 @@ public class General : MonoBehaviour {
             GameObject the_Start = the_beam.start;
             GameObject the_End = the_beam.end;
             GameObject[] beams = GameObject.FindGameObjectsWithTag("Beam");
-            foreach (GameObject the_beam2 in beams)
+            foreach (GameObject bm in beams)
             {
-                Beam the_beam3 = the_beam2.GetComponent<Beam>();
-                if (the_beam2.name != "Removed")
+                Beam other = bm.GetComponent<Beam>();
+                if (bm.name != "Removed")
                 {
-                    if (the_beam3.start == the_Start || the_beam3.end == the_Start)
+                    if (other.start == the_Start || other.end == the_Start)
                     {
                         checker_start = false;
                     }
-                    if (the_beam3.start == the_End || the_beam3.end == the_End)
+                    if (other.start == the_End || other.end == the_End)
                     {
                         checker_end = false;
                     }
@@ -1356,9 +1356,9 @@ public class General : MonoBehaviour {
     {
         int counter = 0;
         GameObject[] beams = GameObject.FindGameObjectsWithTag("Beam");
-        foreach (GameObject upG in beams)
+        foreach (GameObject bm in beams)
         {
-            upG.name = (counter++).ToString();
+            bm.name = (counter++).ToString();
         }
         counter = 0;
         GameObject[] snaps = GameObject.FindGameObjectsWithTag("Snap");

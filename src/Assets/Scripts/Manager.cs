@@ -37,7 +37,7 @@ public class Manager
     public static float[] cam_y_min = { 0f, 6f, 6f, 10f, 11f, 8f, 12f, 13f, 8f, 9f, 9f, 13f, 9f, 13f, 11f, 15f, 14f, 7f, 14f, 11f, 14f, 7f, 17f, 13f, 21f, 18f, 8f, 14f, 13f, 5f, 21f };
     public static float[] cam_y_max = { 0f, 5f, 7f, 4f, 6f, 9f, 7f, 9f, 10f, 9f, 9f, 11f, 14f, 11f, 14f, 10f, 13f, 16f, 13f, 20f, 18f, 15f, 13f, 21f, 13f, 15f, 12f, 22f, 8f, 28f, 19f };
 
-    public static Manager t = new Manager();
+    public static Manager instance = new Manager();
     public LimitedArea[][] limArea; //Where the end of a beam may be placed
 
     public Manager()

@@ -1026,23 +1026,23 @@ public class Menu : MonoBehaviour
 
     #region PlayerPrefs
 
-    public T Load<T>(string value, object defaultValue)
+    public T Load<T>(string key, object defaultValue)
     {
         object data = 0;
 
         switch (Type.GetTypeCode(typeof(T)))
         {
             case TypeCode.Int32:
-                data = PlayerPrefs.GetInt(value, (int)defaultValue);
+                data = PlayerPrefs.GetInt(key, (int)defaultValue);
                 break;
             case TypeCode.Boolean:
                 if ((bool)defaultValue == false)
-                    if (PlayerPrefs.GetInt(value, 0) > 0)
+                    if (PlayerPrefs.GetInt(key, 0) > 0)
                         data = true;
                     else
                         data = false;
                 else
-                    if (PlayerPrefs.GetInt(value, 1) > 0)
+                    if (PlayerPrefs.GetInt(key, 1) > 0)
                     data = true;
                 else
                     data = false;

@@ -72,7 +72,7 @@ public class BeamTool : MonoBehaviour {
 		
 		if(!refused)
 		{
-			GameObject theTrueBeam = (GameObject) Instantiate(GetBeam(material_), (start + end)/2, new Quaternion());
+			GameObject theTrueBeam = Instantiate(GetBeam(material_), (start + end)/2, new Quaternion());
 			LineRenderer Rope = theTrueBeam.GetComponent<LineRenderer>();
 			theTrueBeam.transform.localScale = new Vector3( ((start - end).magnitude)*0.8f ,0.4f,1);
 			theTrueBeam.transform.eulerAngles = new Vector3(0,0,Tool.AngleFinder(start, end));
@@ -112,9 +112,9 @@ public class BeamTool : MonoBehaviour {
 				}
 			}
 			if(!SnapStart)
-				beam.start = (GameObject) Instantiate(GetSnap(), start, new Quaternion());
+				beam.start = Instantiate(GetSnap(), start, new Quaternion());
 			if(!SnapEnd)
-				beam.end = (GameObject) Instantiate(GetSnap(), end, new Quaternion());
+				beam.end = Instantiate(GetSnap(), end, new Quaternion());
 			beam.start.GetComponent<SnapPoint>().isBase = true;
 			beam.end.GetComponent<SnapPoint>().isBase = true;
             
@@ -172,10 +172,10 @@ public class BeamTool : MonoBehaviour {
 				if(startSnap != null && startSnap.GetComponent<SnapPoint>().isBase)
 				{
 					Manager.busy = true;
-					endSnap = (GameObject) Instantiate( GetSnap(),new Vector3(myPos.x,myPos.y,0), new Quaternion());
+					endSnap = Instantiate( GetSnap(),new Vector3(myPos.x,myPos.y,0), new Quaternion());
 					endSnap.name = snapCounter.ToString();
 					snapCounter++;
-					theBeam = (GameObject) Instantiate( GetBeam(Manager.material),new Vector3(myPos.x,myPos.y,0), new Quaternion());
+					theBeam = Instantiate( GetBeam(Manager.material),new Vector3(myPos.x,myPos.y,0), new Quaternion());
 					if(theBeam.GetComponent<Beam>().isRope)
 					{
 						theBeamRenderer = theBeam.GetComponent<LineRenderer>();

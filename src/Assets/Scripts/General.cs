@@ -763,7 +763,6 @@ public class General : MonoBehaviour {
                 else
                 {
                     BeamTool.BeamCreator(records[last].begin, records[last].end, records[last].material, records[last].isSolid);
-                    float hangLength = (records[last].begin - records[last].end).magnitude;
                     records.RemoveAt(last);
                     if (Manager.eraser)
                     {

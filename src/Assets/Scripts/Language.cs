@@ -957,7 +957,7 @@ public class Language
     public static string t(string key)
     {
 
-        Content cont = new Content(key, 0);
+        Content cont;
 
         if (getDictionary().TryGetValue(key, out cont))
         {
@@ -985,7 +985,7 @@ public class Language
     }
     //use this to make SOME spesific languages look better
     public static int LangFontFixer(string key, int fontSize){
-        Content cont = new Content(string.Empty, 0);
+        Content cont;
         getDictionary().TryGetValue(key, out cont);
         if (cont != null && cont.fontSize != 0)
         {

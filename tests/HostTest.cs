@@ -19,7 +19,7 @@ public abstract class HostTest : IDisposable
         PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
         CultureInfo.CurrentUICulture = new CultureInfo("en-US");
         Manager.Reset();
-        Manager.gameType = 0;
+        Manager.gameType = (int)Types.Classic;
         BeamTool.snapCounter = BeamTool.beamCounter = 0;
         General.isSolid = true;
         Time.timeScale = 1;

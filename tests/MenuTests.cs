@@ -28,7 +28,7 @@ public class MenuTests : HostTest
     {
         StartMenu();
         Assert.StartsWith("scene 1 ", Run("click MainCanvas/Play", "frames 2", "show"));
-        Assert.Equal(0, Manager.gameType);
+        Assert.Equal((int)Types.Classic, Manager.gameType);
 
         PlayerPrefs.SetInt("1star", 1);
         StartMenu();

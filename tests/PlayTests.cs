@@ -59,7 +59,7 @@ public class PlayTests : HostTest
     public void L8_InSandboxTheFinishOnlySaysSo()
     {
         StartLevel(3);
-        Manager.gameType = 1;
+        Manager.gameType = (int)Types.Sandbox;
         string shown = Run("click Buttons/CarButton", "move Car3 10 0.5", "show");
         Assert.Contains("\"Level successful.\"", shown);
         Assert.DoesNotContain("WinCanvas", shown);

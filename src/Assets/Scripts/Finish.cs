@@ -25,7 +25,7 @@ public class Finish: IResetable {
 
             if (car_counted == car_number)
             {
-                if (Manager.gameType == 0)
+                if (Manager.gameType == (int)Types.Classic)
                 {
                     gen.Winning();
                 }

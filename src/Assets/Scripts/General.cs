@@ -159,10 +159,10 @@ public class General : MonoBehaviour {
             Time.fixedDeltaTime = 0.005f;
         }
         #endregion
-        if (Manager.gameType == 0 || Manager.gameType == 2)
+        if (Manager.gameType == (int)Types.Classic || Manager.gameType == (int)Types.Special)
         {
             Manager.money = Manager.startMoney[Manager.level];
-            Manager.gameType = 0;
+            Manager.gameType = (int)Types.Classic;
         }
         else
         {
@@ -274,7 +274,7 @@ public class General : MonoBehaviour {
         MoneyDisplay.dollarButton = ChildFind<Button>(MoneyDisplay.canvas, "DollarButton");
         MoneyDisplay.hintButton.onClick.AddListener(clickHint);
         MoneyDisplay.dollarButton.onClick.AddListener(clickDollar);
-        if (Manager.gameType == 1)
+        if (Manager.gameType == (int)Types.Sandbox)
         {
             MoneyDisplay.canvas.enabled = false;
         }
@@ -671,7 +671,7 @@ public class General : MonoBehaviour {
     #endregion
     private void ShowMoney()
     {
-        if (Manager.gameType == 0)
+        if (Manager.gameType == (int)Types.Classic)
         {
             moneyText.text = Manager.money + "/" + (Manager.startMoney[Manager.level]);
 
@@ -697,7 +697,7 @@ public class General : MonoBehaviour {
     private void clickLevels()
     {
         PlayerPrefs.SetInt("level_menu", Manager.gameType+1);
-        if (Manager.gameType == 0 && Manager.level > 25)
+        if (Manager.gameType == (int)Types.Classic && Manager.level > 25)
         {
             PlayerPrefs.SetInt("level_menu", 3);
         }
@@ -850,7 +850,7 @@ public class General : MonoBehaviour {
         {
             GameObject[] beams = GameObject.FindGameObjectsWithTag("Beam");
             string the_String = string.Empty;
-            if (Manager.gameType == 1) { the_String = "sandbox"; }
+            if (Manager.gameType == (int)Types.Sandbox) { the_String = "sandbox"; }
             if (PlayerPrefs.GetString("snap" + Manager.level + the_String, string.Empty) != string.Empty)
             {
                 if (beams.Length > 0)
@@ -877,7 +877,7 @@ public class General : MonoBehaviour {
                 Reset();
             }
             string the_String = string.Empty;
-            if (Manager.gameType == 1) { the_String = "sandbox"; }
+            if (Manager.gameType == (int)Types.Sandbox) { the_String = "sandbox"; }
             if (PlayerPrefs.GetString("snap" + Manager.level + the_String, string.Empty) == string.Empty || Manager.saveMenu || Manager.gameFinished)
             {
                 save.SaveGame();
@@ -896,7 +896,7 @@ public class General : MonoBehaviour {
     }
     private void clickMaterial(int i)
     {
-        if((Manager.gameType == 0 && Manager.level >= BeamTool.levelCriteria[i])||(Manager.gameType == 1 && maxLevel >= BeamTool.levelCriteria[i]))
+        if((Manager.gameType == (int)Types.Classic && Manager.level >= BeamTool.levelCriteria[i])||(Manager.gameType == (int)Types.Sandbox && maxLevel >= BeamTool.levelCriteria[i]))
         {
             if (Manager.material == 99)
             {
@@ -914,7 +914,7 @@ public class General : MonoBehaviour {
     {
         Time.timeScale = 1;
         PlayerPrefs.SetInt("level_menu", Manager.gameType +1);
-        if (Manager.gameType == 0 && Manager.level > 25)
+        if (Manager.gameType == (int)Types.Classic && Manager.level > 25)
         {
             PlayerPrefs.SetInt("level_menu", 3);
         }
@@ -1053,8 +1053,8 @@ public class General : MonoBehaviour {
         Buttons.nonsolid.gameObject.SetActive((!Manager.eraser && Manager.material != 3 && Manager.material != 4 && isSolid));
         for (int i = 0; i < 6; i++)
         {
-            if (Manager.gameType == 0) { materialLock[i].gameObject.SetActive((Manager.level < BeamTool.levelCriteria[i])); }
-            if (Manager.gameType == 1) { materialLock[i].gameObject.SetActive((maxLevel < BeamTool.levelCriteria[i])); }
+            if (Manager.gameType == (int)Types.Classic) { materialLock[i].gameObject.SetActive((Manager.level < BeamTool.levelCriteria[i])); }
+            if (Manager.gameType == (int)Types.Sandbox) { materialLock[i].gameObject.SetActive((maxLevel < BeamTool.levelCriteria[i])); }
             materialButton[i].gameObject.SetActive((Manager.material != i) ? true : false);
             materialButtonActive[i].gameObject.SetActive(Manager.material == i);
         }
@@ -1065,7 +1065,7 @@ public class General : MonoBehaviour {
         }
         if (Manager.gameFinished && succesfull)
         {
-            if (Manager.gameType == 0) { Win.starImage.sprite = stars[finishStar]; }
+            if (Manager.gameType == (int)Types.Classic) { Win.starImage.sprite = stars[finishStar]; }
             if (Manager.level == 25 || Manager.level == 30)
             {
                 Win.next.enabled = false;
@@ -1121,7 +1121,7 @@ public class General : MonoBehaviour {
         {
             car.GetComponent<Car>().StopEngineSound();
         }
-        if (Manager.gameType == 0)
+        if (Manager.gameType == (int)Types.Classic)
         {
             if (Manager.startMoney[Manager.level] - Manager.money <= Manager.money_aim[Manager.level][1])
             {

@@ -9,7 +9,7 @@ public class KeyGather : IResetable
     {
         general = Camera.main.GetComponent<General>();
 
-        if (PlayerPrefs.GetInt(Manager.level + "specialkey", -1) != -1 || Manager.gameType != 0)
+        if (PlayerPrefs.GetInt(Manager.level + "specialkey", -1) != -1 || Manager.gameType != (int)Types.Classic)
         {
 
             GetComponent<SpriteRenderer>().enabled = false;

@@ -18,7 +18,7 @@ public class Saver
 
     private string Key(string kind)
     {
-        return kind + level + ((Manager.gameType == 1) ? "sandbox" : string.Empty);
+        return kind + level + ((Manager.gameType == (int)Types.Sandbox) ? "sandbox" : string.Empty);
     }
 
     //A point as "x,y", and back
@@ -115,7 +115,7 @@ public class Saver
             }
         }
         General.records.Clear();
-        if (Manager.gameType == 0)
+        if (Manager.gameType == (int)Types.Classic)
         {
             general.ResetMoney();
         }

@@ -91,12 +91,12 @@ public class Menu : MonoBehaviour
 
         DeviceChoosing.phoneButton.onClick.AddListener(delegate
         {
-            changeMenu(0);
+            changeMenu(MAIN);
             SelectDevice(1);
         });
         DeviceChoosing.tabletButton.onClick.AddListener(delegate
         {
-            changeMenu(0);
+            changeMenu(MAIN);
             SelectDevice(0);
         });
 

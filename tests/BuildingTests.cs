@@ -1,11 +1,11 @@
 using UnityEngine;
 using Xunit;
 
-// Building the bridge in a level: jobs L1-L6, L14, L17, then the rules they rest on.
+// Building the bridge in a level, then the rules it rests on.
 public class BuildingTests : HostTest
 {
     [Fact]
-    public void L1_ABeamDrawnFromABaseSnapIsChargedByMaterialAndLength()
+    public void ABeamDrawnFromABaseSnapIsChargedByMaterialAndLength()
     {
         StartLevel(1);
         string dragging = Run("down -4 -0.5", "drag -1 -0.5", "show");
@@ -18,7 +18,7 @@ public class BuildingTests : HostTest
     }
 
     [Fact]
-    public void L2_MaterialsAreLockedByLevelAndRopeHasNoSolidity()
+    public void MaterialsAreLockedByLevelAndRopeHasNoSolidity()
     {
         StartLevel(12);
         string shown = Run("show");
@@ -34,7 +34,7 @@ public class BuildingTests : HostTest
     }
 
     [Fact]
-    public void L3_TheEraserRemovesABeamWithItsMoneyAndLooseSnapsAndSoDoesADoubleClick()
+    public void TheEraserRemovesABeamWithItsMoneyAndLooseSnapsAndSoDoesADoubleClick()
     {
         StartLevel(1);
         Draw("-4 -0.5", "-1 -0.5");
@@ -56,7 +56,7 @@ public class BuildingTests : HostTest
     }
 
     [Fact]
-    public void L4_UndoTakesBackAddsAndErasesDownToAnEmptyLevel()
+    public void UndoTakesBackAddsAndErasesDownToAnEmptyLevel()
     {
         StartLevel(1);
         Draw("-4 -0.5", "-1 -0.5");
@@ -80,7 +80,7 @@ public class BuildingTests : HostTest
     }
 
     [Fact]
-    public void L5_RestartAsksThenClearsTheBridgeAndResetsMoneyAndCar()
+    public void RestartAsksThenClearsTheBridgeAndResetsMoneyAndCar()
     {
         StartLevel(1);
         Draw("-4 -0.5", "-1 -0.5");
@@ -96,7 +96,7 @@ public class BuildingTests : HostTest
     }
 
     [Fact]
-    public void L6_SaveAsksBeforeOverwritingAndLoadAsksWhenBeamsExist()
+    public void SaveAsksBeforeOverwritingAndLoadAsksWhenBeamsExist()
     {
         StartLevel(1);
         Assert.Contains("\"No saved games.\"", Run("click Buttons/LoadButton", "show"));
@@ -114,7 +114,7 @@ public class BuildingTests : HostTest
     }
 
     [Fact]
-    public void L14_DragPansAndTheWheelZoomsWithinTheLevelsLimits()
+    public void DragPansAndTheWheelZoomsWithinTheLevelsLimits()
     {
         StartLevel(1);
         Assert.Contains("camera (0, -0.5) size 5\n", Run("scroll -1", "show"));
@@ -124,7 +124,7 @@ public class BuildingTests : HostTest
     }
 
     [Fact]
-    public void L17_SandboxHasUnlimitedMoneyNoMoneyDisplayAndItsOwnSaves()
+    public void SandboxHasUnlimitedMoneyNoMoneyDisplayAndItsOwnSaves()
     {
         PlayerPrefs.SetInt("deviceType", 0);
         PlayerPrefs.SetInt("1star", 1);

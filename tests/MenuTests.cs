@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The menu's jobs M1-M10 (scene 0), through the host's menu scene.
+// The menu (scene 0), through the host's menu scene.
 public class MenuTests : HostTest
 {
     void StartMenu()
@@ -13,7 +13,7 @@ public class MenuTests : HostTest
     }
 
     [Fact]
-    public void M1_AFirstStartAsksForTheDeviceAndKeepsTheChoice()
+    public void AFirstStartAsksForTheDeviceAndKeepsTheChoice()
     {
         host.Start(0);
         Assert.Contains("DeviceChooseCanvas: [Phone] [Tablet]", Run("show"));
@@ -24,7 +24,7 @@ public class MenuTests : HostTest
     }
 
     [Fact]
-    public void M2_PlayStartsLevelOneUntilItHasAStarThenOffersTheGameTypes()
+    public void PlayStartsLevelOneUntilItHasAStarThenOffersTheGameTypes()
     {
         StartMenu();
         Assert.StartsWith("scene 1 ", Run("click MainCanvas/Play", "frames 2", "show"));
@@ -36,7 +36,7 @@ public class MenuTests : HostTest
     }
 
     [Fact]
-    public void M3_SpecialOpensOnlyWithAllFiveKeys()
+    public void SpecialOpensOnlyWithAllFiveKeys()
     {
         PlayerPrefs.SetInt("1star", 1);
         StartMenu();
@@ -53,7 +53,7 @@ public class MenuTests : HostTest
     }
 
     [Fact]
-    public void M4_LevelSelectPagesDimsLockedLevelsShowsStarsAndOpensUnlockedOnes()
+    public void LevelSelectPagesDimsLockedLevelsShowsStarsAndOpensUnlockedOnes()
     {
         PlayerPrefs.SetInt("1star", 3);
         PlayerPrefs.SetInt("2unlocked", 1);
@@ -71,7 +71,7 @@ public class MenuTests : HostTest
     }
 
     [Fact]
-    public void M5_AFlagChangesTheLanguageOfEveryText()
+    public void AFlagChangesTheLanguageOfEveryText()
     {
         StartMenu();
         string shown = Run("click MainCanvas/tr", "show");
@@ -81,7 +81,7 @@ public class MenuTests : HostTest
     }
 
     [Fact]
-    public void M6_CreditsOpenAndTheirCrossReturns()
+    public void CreditsOpenAndTheirCrossReturns()
     {
         StartMenu();
         Assert.Contains("CreditsCanvas: [Cross] \"Credits\"", Run("click MainCanvas/Credits", "frames 10", "show"));
@@ -89,7 +89,7 @@ public class MenuTests : HostTest
     }
 
     [Fact]
-    public void M7_AchievementsGreyTheOnesNotEarnedAndDescribeTheChosenOne()
+    public void AchievementsGreyTheOnesNotEarnedAndDescribeTheChosenOne()
     {
         for (int level = 1; level <= 5; level++) PlayerPrefs.SetInt(level + "star", 1);
         StartMenu();
@@ -99,7 +99,7 @@ public class MenuTests : HostTest
     }
 
     [Fact]
-    public void M8_TheMusicButtonMutesAndTheOtherBringsTheVolumeBack()
+    public void TheMusicButtonMutesAndTheOtherBringsTheVolumeBack()
     {
         PlayerPrefs.SetFloat("music", 0.7f);
         StartMenu();
@@ -112,7 +112,7 @@ public class MenuTests : HostTest
     }
 
     [Fact]
-    public void M9_EscapeGoesBackAndOnTheMainMenuAsksToQuit()
+    public void EscapeGoesBackAndOnTheMainMenuAsksToQuit()
     {
         StartMenu();
         Assert.Contains("MainCanvas: [Play]", Run("click MainCanvas/Credits", "frames 10", "key Escape", "frames 10", "show"));
@@ -124,7 +124,7 @@ public class MenuTests : HostTest
     }
 
     [Fact]
-    public void M10_TheDebugMenuSetsALevelsProgressAndItsStoredSolutionLoads()
+    public void TheDebugMenuSetsALevelsProgressAndItsStoredSolutionLoads()
     {
         StartMenu();
         Run("activate BackgroundCanvas/AdminButton", "click BackgroundCanvas/AdminButton", "frames 10");

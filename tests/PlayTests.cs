@@ -3,11 +3,11 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-// Playing a level: jobs L7-L13, L15, L16, then the rules they rest on. No physics here: `move` puts the car where it would drive.
+// Playing a level, then the rules it rests on. No physics here: `move` puts the car where it would drive.
 public class PlayTests : HostTest
 {
     [Fact]
-    public void L7_TheCarButtonStartsTheDriveAndThePenPutsEverythingBack()
+    public void TheCarButtonStartsTheDriveAndThePenPutsEverythingBack()
     {
         StartLevel(3);
         string driving = Run("click Buttons/CarButton", "show");
@@ -31,7 +31,7 @@ public class PlayTests : HostTest
     }
 
     [Fact]
-    public void L8_TheCarAtTheFinishWinsStarsUnlocksTheNextLevelAndOffersTheWayOn()
+    public void TheCarAtTheFinishWinsStarsUnlocksTheNextLevelAndOffersTheWayOn()
     {
         StartLevel(3);
         Draw("-7 -0.5", "-4.5 -0.5");
@@ -56,7 +56,7 @@ public class PlayTests : HostTest
     }
 
     [Fact]
-    public void L8_InSandboxTheFinishOnlySaysSo()
+    public void InSandboxTheFinishOnlySaysSo()
     {
         StartLevel(3);
         Manager.gameType = (int)Types.Sandbox;
@@ -67,7 +67,7 @@ public class PlayTests : HostTest
     }
 
     [Fact]
-    public void L7_ABrokenJointExplodesAtItsBodyAndThePenPutsTheBeamBack()
+    public void ABrokenJointExplodesAtItsBodyAndThePenPutsTheBeamBack()
     {
         StartLevel(3);
         Draw("-7 -0.5", "-4.5 -0.5");
@@ -83,7 +83,7 @@ public class PlayTests : HostTest
     }
 
     [Fact]
-    public void L9_ACarFallingBelowTheLevelLosesAndTheLoseDialogLeadsOn()
+    public void ACarFallingBelowTheLevelLosesAndTheLoseDialogLeadsOn()
     {
         StartLevel(3);
         string lost = Run("click Buttons/CarButton", "move Car3 0 -7", "show");
@@ -98,7 +98,7 @@ public class PlayTests : HostTest
     }
 
     [Fact]
-    public void L10_OptionsApplyAtOnceAndAreSavedOnClose()
+    public void OptionsApplyAtOnceAndAreSavedOnClose()
     {
         StartLevel(3);
         Run("click Buttons/OptionsButton", "set OptionsCanvas/MusicSlider 0.4", "set OptionsCanvas/SoundSlider 0.3", "set OptionsCanvas/Toggle1 False");
@@ -116,7 +116,7 @@ public class PlayTests : HostTest
     }
 
     [Fact]
-    public void L11_TutorialsTurnPagesAndLevelsWithANewMaterialSayItIsUnlocked()
+    public void TutorialsTurnPagesAndLevelsWithANewMaterialSayItIsUnlocked()
     {
         host.Start(1);
         Assert.Contains("TutorialCanvas: [Cross] [NextButton] [BeforeButton locked] TutorialImage:tutorial0 \"Click and draw beams", Run("show"));
@@ -136,7 +136,7 @@ public class PlayTests : HostTest
     }
 
     [Fact]
-    public void L12_TheRatePromptInLevelFourOpensTheStoreAsksLaterOrNeverAgain()
+    public void TheRatePromptInLevelFourOpensTheStoreAsksLaterOrNeverAgain()
     {
         host.Start(4);
         string rated = Run("click RateCanvas/RateButton", "show");
@@ -159,7 +159,7 @@ public class PlayTests : HostTest
     }
 
     [Fact]
-    public void L13_RewardedAdsGiveThePrizeOrTheHintAndOfflineShowTheNetworkError()
+    public void RewardedAdsGiveThePrizeOrTheHintAndOfflineShowTheNetworkError()
     {
         StartLevel(3);
         Assert.Contains("AdsCanvas: [Cross] ResultImage:adsResult0 \"Network Error!", Run("click MoneyDisplay/DollarButton", "show"));
@@ -181,7 +181,7 @@ public class PlayTests : HostTest
     }
 
     [Fact]
-    public void L13_NextShowsAnInterstitialAfterLevelThreeAtMostEveryFiveMinutes()
+    public void NextShowsAnInterstitialAfterLevelThreeAtMostEveryFiveMinutes()
     {
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         StartLevel(3);
@@ -200,7 +200,7 @@ public class PlayTests : HostTest
     }
 
     [Fact]
-    public void L15_EscapeClosesADialogOrAsksToQuitAndRReloadsTheLevel()
+    public void EscapeClosesADialogOrAsksToQuitAndRReloadsTheLevel()
     {
         StartLevel(3);
         Run("click Buttons/OptionsButton", "set OptionsCanvas/SoundSlider 0.5");
@@ -220,7 +220,7 @@ public class PlayTests : HostTest
     }
 
     [Fact]
-    public void L16_AGatheredKeyIsKeptOnlyByAWinAndThenNoLongerAppears()
+    public void AGatheredKeyIsKeptOnlyByAWinAndThenNoLongerAppears()
     {
         host.Start(4);
         Assert.Contains("key (0, 0.5)", Run("show"));

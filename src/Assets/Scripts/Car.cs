@@ -50,6 +50,8 @@ public class Car: IResetable {
             engine.Stop();
             motorFront.motorSpeed = 0;
             motorBack.motorSpeed = 0;
+            frontTire.motor = motorFront;
+            backTire.motor = motorBack;
             Camera.main.GetComponent<General>().Loser();
         }
     }

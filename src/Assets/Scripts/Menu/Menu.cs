@@ -757,6 +757,7 @@ public class Menu : MonoBehaviour
 
     public void changeMenu(int _menu)
     {
+        StopAllCoroutines();
         menu = _menu;
 
         SetCanvas(DEVICECHOOSING, _menu, DeviceChoosing.canvas);
@@ -819,12 +820,12 @@ public class Menu : MonoBehaviour
     private IEnumerator CanvasGoAlive(Canvas canvas)
     {
         CanvasGroup group = canvas.GetComponent<CanvasGroup>();
+        canvas.gameObject.SetActive(true);
         while (group.alpha < 1)
         {
             group.alpha += Time.deltaTime / FADING_COEF;
             yield return null;
         }
-        canvas.gameObject.SetActive(true);
     }
 
     public void LoadGame(string level_)
